@@ -1,0 +1,74 @@
+using UnityEngine;
+
+/// <summary>
+/// Scene with two fixed exits and no saved state.
+/// </summary>
+public class place2 : MonoBehaviour{
+
+	public int placeno;
+	public GameObject[] touchObjects;
+	public GameObject ArrowLeft,ArrowCenter,ArrowRight;
+	public GameObject Objects;//ゲーム中常時表示オブジェクトまとめて
+
+	private int placeflagno;
+
+	private GameObject selectedGameObject;//タッチ判定するオブジェクトのみ有効
+
+	public void Init(){
+		Objects.SetActive (false);
+	}
+	public void StartPlace(){
+		Objects.SetActive (true);
+
+		GameObject.Find ("gamesceneController").GetComponent<gamesceneController>().ArrowsActive(new bool[]{(ArrowLeft != null), (ArrowCenter != null), (ArrowRight != null) });
+	}
+	public void EndPlace(){
+		Objects.SetActive (false);
+	}
+	/// <summary>
+	/// Selection is reset on each press, so a release with no matching press does nothing.
+	/// </summary>
+	public void TouchDown(Vector2 _touchpos){
+		selectedGameObject = null;
+		for(int i=0;i<touchObjects.Length;i++){
+			if(UseMeth.GameObjectRectBool(touchObjects[i],_touchpos))
+				selectedGameObject = touchObjects [i];
+		}
+		if (ArrowLeft != null && gamesceneDisplayController.arrowLeftArea.Contains (_touchpos)) {
+			selectedGameObject = ArrowLeft;
+		} else if (ArrowCenter != null && gamesceneDisplayController.arrowCenterArea.Contains (_touchpos)) {
+			selectedGameObject = ArrowCenter;
+		} else if (ArrowRight != null && gamesceneDisplayController.arrowRightArea.Contains (_touchpos)) {
+			selectedGameObject = ArrowRight;
+		}
+	}
+	public void TouchMove(Vector2 _touchpos){
+	}
+	/// <summary>
+	/// Release must be inside the same object or arrow that was pressed.
+	/// </summary>
+	public void TouchUp(Vector2 _touchpos){
+		for(int i=0;i<touchObjects.Length;i++){
+			if(selectedGameObject==touchObjects[i] && UseMeth.GameObjectRectBool(touchObjects[i],_touchpos))
+				TouchAction();
+		}
+		if (ArrowLeft != null && selectedGameObject == ArrowLeft && gamesceneDisplayController.arrowLeftArea.Contains (_touchpos)) {
+			GameObject.Find ("gamesceneController").GetComponent<gamesceneController>().ChangePlace(selectedGameObject);
+		} else if (ArrowCenter != null && selectedGameObject == ArrowCenter && gamesceneDisplayController.arrowCenterArea.Contains (_touchpos)) {
+			GameObject.Find ("gamesceneController").GetComponent<gamesceneController>().ChangePlace(selectedGameObject);
+		} else if (ArrowRight != null && selectedGameObject == ArrowRight && gamesceneDisplayController.arrowRightArea.Contains (_touchpos)) {
+			GameObject.Find ("gamesceneController").GetComponent<gamesceneController>().ChangePlace(selectedGameObject);
+		}
+		// Cleared so a later release cannot reuse this press.
+		selectedGameObject = null;
+	}
+	void TouchAction(){
+		// Index 0 opens scene 33 and index 1 opens scene 23.
+		if (selectedGameObject == touchObjects [0]) {
+			GameObject.Find ("gamesceneController").GetComponent<gamesceneController>().ChangePlace(33);
+		}
+		else if (selectedGameObject == touchObjects [1]) {
+			GameObject.Find ("gamesceneController").GetComponent<gamesceneController>().ChangePlace(23);
+		}
+	}
+}

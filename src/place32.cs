@@ -1,0 +1,177 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// Progress flag: 0 untouched, 1 first search done, 2 item 0 collected.
+/// </summary>
+public class place32 : MonoBehaviour
+{
+
+  // 当該場所No
+  public int placeno;
+
+  // タッチオブジェクト 
+  public GameObject[] touchObjects;
+
+  // 矢印オブジェクト 
+  public GameObject ArrowLeft;
+  public GameObject ArrowCenter;
+  public GameObject ArrowRight;
+
+  // 背景オブジェクト 
+  public GameObject Objects;
+
+  // 背景切り替えオブジェクト 
+  public GameObject[] bgDiffs;
+
+
+  int placeflagno;
+
+  // gameObjectTouched
+  GameObject selectedGameObject = null;
+
+  // Use this for initialization
+  public void Init()
+  {
+    Objects.SetActive(false);
+  }
+  // Use this for initialization
+  public void StartPlace()
+  {
+
+    Objects.SetActive(true);
+    // 矢印のアクティブ設定
+    GameObject.Find("gamesceneController").GetComponent<gamesceneController>().ArrowsActive(new bool[] { ArrowLeft != null, ArrowCenter != null, ArrowRight != null });
+    placeflagno = placeFlag.Instance.placeFlagNo[placeno];
+
+    // Flag 0 keeps the scene defaults; 1 and 2 pick which of the two close-up overlays is shown.
+    if (placeflagno == 1)
+    {
+      bgDiffs[0].SetActive(false);
+      bgDiffs[1].SetActive(true);
+
+    }
+    else if (placeflagno == 2)
+    {
+      bgDiffs[1].SetActive(false);
+      bgDiffs[0].SetActive(true);
+
+    }
+
+  }
+
+  public void EndPlace()
+  {
+    Objects.SetActive(false);
+  }
+  public void TouchDown(Vector2 _touchpos)
+  {
+    selectedGameObject = null;
+
+    for (int i = 0; i < touchObjects.Length; i++)
+    {
+      if (UseMeth.GameObjectRectBool(touchObjects[i], _touchpos))
+      {
+        selectedGameObject = touchObjects[i];
+      }
+
+    }
+
+    // 左右上下矢印は固定エリア
+    if (ArrowLeft != null && gamesceneDisplayController.arrowLeftArea.Contains(_touchpos))
+    {
+      selectedGameObject = ArrowLeft;
+    }
+    else if (ArrowCenter != null && gamesceneDisplayController.arrowCenterArea.Contains(_touchpos))
+    {
+      selectedGameObject = ArrowCenter;
+    }
+    else if (ArrowRight != null && gamesceneDisplayController.arrowRightArea.Contains(_touchpos))
+    {
+      selectedGameObject = ArrowRight;
+    }
+
+  }
+
+  public void TouchMove(Vector2 _touchpos)
+  {
+
+  }
+  public void TouchUp(Vector2 _touchpos)
+  {
+    for (int i = 0; i < touchObjects.Length; i++)
+    {
+      if ((selectedGameObject == touchObjects[i] && UseMeth.GameObjectRectBool(touchObjects[i], _touchpos)))
+      {
+        TouchAction();
+      }
+
+    }
+    // 左右矢印エリアの場合、 矢印要素が同じかどうかを判定して
+    if (ArrowLeft != null && selectedGameObject == ArrowLeft && gamesceneDisplayController.arrowLeftArea.Contains(_touchpos))
+    {
+      GameObject.Find("gamesceneController").GetComponent<gamesceneController>().ChangePlace(selectedGameObject);
+    }
+    else if (ArrowCenter != null && selectedGameObject == ArrowCenter && gamesceneDisplayController.arrowCenterArea.Contains(_touchpos))
+    {
+      GameObject.Find("gamesceneController").GetComponent<gamesceneController>().ChangePlace(selectedGameObject);
+    }
+    else if (ArrowRight != null && selectedGameObject == ArrowRight && gamesceneDisplayController.arrowRightArea.Contains(_touchpos))
+    {
+      GameObject.Find("gamesceneController").GetComponent<gamesceneController>().ChangePlace(selectedGameObject);
+
+    }
+
+    selectedGameObject = null;
+  }
+
+  void TouchAction()
+  {
+    // Each search takes two taps: the first opens the close-up, the second acts on it.
+    if (selectedGameObject == touchObjects[0] && placeflagno == 0)
+    {
+      if (!bgDiffs[0].activeInHierarchy)
+      {
+        bgDiffs[0].SetActive(true);
+      }
+      else if (bgDiffs[0].activeInHierarchy)
+      {
+        // 1回目捜査
+        placeflagno = 1;
+        // Saving before switching overlays means re-entry shows overlay 1 at flag 1.
+        placeFlag.Instance.save(placeno, placeflagno);
+
+        bgDiffs[0].SetActive(false);
+        bgDiffs[1].SetActive(true);
+
+      }
+    }
+    else if (selectedGameObject == touchObjects[0] && placeflagno == 1)
+    {
+      if (!bgDiffs[1].activeInHierarchy)
+      {
+        bgDiffs[1].SetActive(true);
+      }
+      else if (bgDiffs[1].activeInHierarchy && GameObject.Find("itemController").GetComponent<itemController>().ItemGet(0))
+      {
+        SoundController.Instance.PlaySE("haken");
+
+        // 2回目捜査
+        placeflagno = 2;
+        placeFlag.Instance.save(placeno, placeflagno);
+
+        bgDiffs[1].SetActive(false);
+        bgDiffs[0].SetActive(true);
+
+      }
+    }
+  }
+  void EndOneTimePicture()
+  {
+
+  }
+
+
+}
