@@ -39,7 +39,7 @@ public class place0 : MonoBehaviour {
 		
 	}
 	public void FirstHelp() {
-		
+		GameObject.Find("helpController").GetComponent<helpController>().FirstHelp();
 	}
 	
 	public void EndPlace() {
