@@ -126,7 +126,7 @@ public static class Scene
             for (int i = 0; i < diffs.Length; i++)
             {
                 // Room 20's last one is the popup that catches taps.
-                diffs[i] = n == 20 && i == 8 ? Make("bgDiff8", objects.transform, 0, 0, 300, 200) : Make("bgDiff" + i, objects.transform, 0, 0, 0, 0);
+                diffs[i] = n == 20 && i == 8 ? Make("bgDiff8", objects.transform, 0, 0, 300, 200) : Make("bgDiff" + i, objects.transform, 0, 0, 640, 560);
             }
             if (spec.Length > 2)
             {
@@ -143,7 +143,8 @@ public static class Scene
         }
         if (n == 20)
         {
-            Set(script, "touch2OBjs", new GameObject[] { Make("touch2_0", objects.transform, -200, -100, 100, 100), Make("touch2_1", objects.transform, 0, -100, 100, 100) });
+            // After the four obstacles the first hotspot stays, beside the final lock.
+            Set(script, "touch2OBjs", new GameObject[] { touches[0], Make("finalLock", objects.transform, 0, -100, 100, 100) });
         }
         if (n == 21)
         {

@@ -72,7 +72,7 @@ namespace UnityEngine
             }
             o.destroyed = true;
             GameObject go = o as GameObject;
-            if (go != null)
+            if (go is object)
             {
                 foreach (Component c in go.components)
                 {
@@ -110,7 +110,7 @@ namespace UnityEngine
 
         public bool activeInHierarchy
         {
-            get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { return active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy); }
         }
 
         public void SetActive(bool value)
@@ -245,12 +245,12 @@ namespace UnityEngine
             get { return parentTransform; }
             set
             {
-                if (parentTransform != null)
+                if (parentTransform is object)
                 {
                     parentTransform.children.Remove(this);
                 }
                 parentTransform = value;
-                if (value != null)
+                if (value is object)
                 {
                     value.children.Add(this);
                     Engine.Wake(gameObject);
@@ -262,7 +262,7 @@ namespace UnityEngine
         {
             get
             {
-                if (parentTransform == null)
+                if (parentTransform is null)
                 {
                     return localPosition;
                 }
@@ -271,7 +271,7 @@ namespace UnityEngine
             }
             set
             {
-                Vector3 p = parentTransform == null ? new Vector3(0, 0, 0) : parentTransform.position;
+                Vector3 p = parentTransform is null ? new Vector3(0, 0, 0) : parentTransform.position;
                 localPosition = new Vector3(value.x - p.x, value.y - p.y, value.z - p.z);
             }
         }
