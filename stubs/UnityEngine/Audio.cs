@@ -7,17 +7,6 @@ namespace UnityEngine
 {
     public class AudioClip : Object
     {
-        public float length { get; private set; }
-
-        internal static AudioClip FromWav(string name, byte[] wav)
-        {
-            AudioClip clip = new AudioClip();
-            clip.name = name;
-            // Bytes per second at 28; the data chunk follows the 44-byte header.
-            int bytesPerSecond = BitConverter.ToInt32(wav, 28);
-            clip.length = bytesPerSecond > 0 ? (wav.Length - 44) / (float)bytesPerSecond : 0.0f;
-            return clip;
-        }
     }
 
     public class AudioSource : Behaviour

@@ -28,7 +28,6 @@ namespace UnityEngine
             }
             objects.Clear();
             running = false;
-            Time.time = 0.0f;
             Input.SetMouse(new Vector3(0, 0, 0), false);
             Application.levelRequested = null;
         }
@@ -79,7 +78,6 @@ namespace UnityEngine
             }
             objects.RemoveAll(go => !go);
             Input.EndFrame();
-            Time.time += deltaTime;
         }
 
         // Awake for the scripts of an object that has just become active, and of its children.
@@ -151,6 +149,5 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
     }
 }

@@ -116,7 +116,9 @@ namespace UnityEngine
             }
             if (typeof(T) == typeof(AudioClip) && File.Exists(file + ".wav"))
             {
-                return new T[] { (T)(Object)AudioClip.FromWav(name, File.ReadAllBytes(file + ".wav")) };
+                AudioClip clip = new AudioClip();
+                clip.name = name;
+                return new T[] { (T)(Object)clip };
             }
             return new T[0];
         }
