@@ -56,17 +56,17 @@ public static class Scene
         target.GetType().GetField(field).SetValue(target, value);
     }
 
-    static GameObject Camera(float y)
+    static GameObject Camera()
     {
-        GameObject camera = Make("Main Camera", null, 0.0f, y, 0.0f, 0.0f);
-        camera.transform.localPosition = new Vector3(0.0f, y, -10.0f);
+        GameObject camera = Make("Main Camera", null, 0, 0, 0, 0);
+        camera.transform.localPosition = new Vector3(0.0f, 0.0f, -10.0f);
         camera.AddComponent<Camera>();
         return camera;
     }
 
     public static void BuildGame()
     {
-        Camera(0.0f);
+        Camera();
         Make("SoundController", null, 0, 0, 0, 0).AddComponent<SoundController>();
         Make("placeFlag", null, 0, 0, 0, 0).AddComponent<placeFlag>();
         GameObject controllerObj = Make("gamesceneController", null, 0, 0, 0, 0);
@@ -290,7 +290,7 @@ public static class Scene
 
     public static void BuildInfo()
     {
-        Camera(0.0f);
+        Camera();
         GameObject obj = Make("infoController", null, 0, 0, 0, 0);
         infoController info = obj.AddComponent<infoController>();
         obj.AddComponent<infoDisplayController>();

@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class PlacePictureOneTime : MonoBehaviour
 {
-    float seconds;
     GameObject target;
     string meth;
 
@@ -18,18 +17,14 @@ public class PlacePictureOneTime : MonoBehaviour
         renderer.sortingLayerName = _sortingLayer;
         renderer.sortingOrder = _order;
         PlacePictureOneTime picture = obj.AddComponent<PlacePictureOneTime>();
-        picture.seconds = _seconds;
         picture.target = _target;
         picture.meth = _meth;
+        Delay.StartDelay(obj, "End", _seconds);
     }
 
-    void Update()
+    void End()
     {
-        seconds -= Time.deltaTime;
-        if (seconds <= 0.0f)
-        {
-            Destroy(gameObject);
-            target.SendMessage(meth);
-        }
+        Destroy(gameObject);
+        target.SendMessage(meth);
     }
 }
