@@ -79,6 +79,7 @@ public class GimmicksDialog : MonoBehaviour {
 	public void GimmicksDialogStart(GameObject _target,string _meth){
 		target=_target;
 		meth=_meth;
+		succesBool=false;
 
 		ObjectAll.SetActive(true);
 

@@ -187,6 +187,13 @@ public class JobTests : GameTest
         Tap("touch0");
         Assert.Equal(12, Bar()[0]);
         Assert.Equal(3, Flag(48));
+        // Coming back opens the lock in close-only mode; closing it is a refusal, not a solve.
+        Tap("itemDialogClose", "arrowLeft", "arrowRight");
+        Host.Wait(0.6f);
+        Tap("lockClose");
+        Assert.Equal(3, Flag(48));
+        Assert.Equal(-1, Bar()[1]);
+        Assert.Contains(Game.nowPlaceNo, new[] { 4, 6, 9, 21 });
     }
 
     [Fact]
