@@ -178,8 +178,8 @@ public class GimmicksDialog : MonoBehaviour {
 		//一番左に流れる
 		if (noDisplayMode) {
 			// Shifts filled slots one left so the newest digit sits at the right end; e.g. length
-			// 3 with [-1,4,7] then input 2 gives [4,7,2].
-			for(int i=0;i<inputcount;i++){
+			// 3 with [-1,4,7] then input 2 gives [4,7,2], and on a full row the oldest drops off.
+			for(int i=System.Math.Max(0,inputcount-inputnos.Length+1);i<inputcount;i++){
 				inputnos[inputnos.Length-1-(inputcount-i)]=inputnos[inputnos.Length-1-(inputcount-i)+1];
 			}
 			inputnos[inputnos.Length-1]=_inputno;

@@ -37,7 +37,7 @@ public class TextDialog : MonoBehaviour
                 textSprites[i] = UseMeth.SpriteLoader(filename + "text" + i + "_ja", "text" + i + "_ja");
             }
         }
-        else if (lang == "Chinese")
+        else if (lang.StartsWith("Chinese"))
         {
             filename = "TextDialog/" + lang + "/";
             for (int i = 0; i < textSprites.Length; i++)

@@ -19,7 +19,7 @@ public class infoWebView : MonoBehaviour {
 				Application.OpenURL(msg);
 			});
 
-			url = android;
+			url = Application.platform == RuntimePlatform.IPhonePlayer ? ios : android;
 
 			webViewObject.LoadURL(url);
 

@@ -101,6 +101,7 @@ public class itemController : MonoBehaviour
                     itemSave();
                     // Every pickup opens the item dialog and locks the room.
                     dialogmode = true;
+                    dialogitemno = _itemno;
 
                     GameObject.Find("gamesceneController").GetComponent<gamesceneController>().itemdialogmode = true;
                     this.itemDialog.GetComponent<itemDialog>().CreateItemDialog(itemSprites[itemnos[i]]);
@@ -271,8 +272,8 @@ public class itemController : MonoBehaviour
                     // Both removals run before ItemGet so the result can take a freed frame.
                     ItemUse(dialogitemno);
                     ItemUse(useItemno[dialogitemno]);
-                    ItemGet(changeItemno[dialogitemno]);
                     dialogitemno = changeItemno[dialogitemno];
+                    ItemGet(dialogitemno);
                     selectItemno = -1;
                     selectFrameno = -1;
                     this.itemDialog.GetComponent<itemDialog>().CreateItemDialog(itemSprites[dialogitemno]);

@@ -28,9 +28,9 @@ public class place0 : MonoBehaviour {
 		
 		Objects.SetActive(true);
 		
-		// All three arrows stay hidden until TouchAction reaches step 3; moveOn gates arrow taps
-		// to match.
-		GameObject.Find("gamesceneController").GetComponent<gamesceneController>().ArrowsActive(new bool[] {false, false, false});
+		// All three arrows stay hidden until TouchAction reaches step 3, and show again on re-entry
+		// after it; moveOn gates arrow taps to match.
+		GameObject.Find("gamesceneController").GetComponent<gamesceneController>().ArrowsActive(new bool[] {moveOn && ArrowLeft != null, moveOn && ArrowCenter != null, moveOn && ArrowRight != null});
 		
 		// Reads the saved flag of room 19 only to hide the first background difference on entry.
 		if(placeFlag.Instance.placeFlagNo[19] > 0) {

@@ -149,7 +149,7 @@ public class place31 : MonoBehaviour
   void TouchAction()
   {
     // 個別入替条件
-    if (selectedGameObject == touchObjects[0] && placeflagno == 1)
+    if (selectedGameObject == touchObjects[0] && placeflagno > 0)
     {
       // 箱開ける
       if (bgDiffs[1].activeInHierarchy)

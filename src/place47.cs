@@ -26,6 +26,12 @@ public class place47 : MonoBehaviour {
     public void StartPlace(){
         Objects.SetActive(true);
         GameObject.Find ("gamesceneController").GetComponent<gamesceneController> ().ArrowsActive(new bool[]{ArrowLeft!=null, ArrowCenter!=null, ArrowRight!=null});
+        // A saved flag 1 means item 9 was used: its overlays show again after a reload.
+        placeflagno = placeFlag.Instance.placeFlagNo [placeno];
+        if (placeflagno == 1) {
+            bgDiffs[0].SetActive(true);
+            bgDiffs[1].SetActive(true);
+        }
         // Flag 29 at 1 is consumed here and reset to 0 before the delay, so the jump to room 48
         // happens only once per set.
         if (placeFlag.Instance.placeFlagNo [29] == 1) {
@@ -95,8 +101,7 @@ public class place47 : MonoBehaviour {
 
     //タッチ時の処理
     void TouchAction(){
-        // placeflagno is never loaded from the save in this room, so it starts at 0 on each load
-        // until the item is used.
+        // Item 9 is used here only while the flag is 0.
         if (selectedGameObject == touchObjects [0] && placeflagno == 0) {
             if (bgDiffs[0].activeInHierarchy) {
                 bgDiffs[0].SetActive(false);

@@ -67,6 +67,7 @@ public class JobTests : GameTest
         Assert.NotNull(GameObject.Find("arrowRight"));
         Tap("arrowRight", "arrowLeft");
         Assert.Equal(0, Game.nowPlaceNo);
+        Assert.NotNull(GameObject.Find("arrowRight"));
         Assert.Null(GameObject.Find("helps"));
         Assert.True(Game.gimmicksTouchOn);
 
@@ -85,7 +86,9 @@ public class JobTests : GameTest
         Tap("touch0", "touch0");
         Assert.True(Game.itemdialogmode);
         Assert.Equal("item1", GameObject.Find("itemDialogImage").GetComponent<SpriteRenderer>().sprite.name);
-        Tap("itemDialogClose");
+        // The dialog shows the item just picked up, so a second tap on its frame closes it.
+        Tap("frame0", "frame0");
+        Assert.False(Game.itemdialogmode);
         Get(35, 3);
         Assert.Equal(new[] { 1, 3, -1, -1, -1, -1 }, Bar());
 

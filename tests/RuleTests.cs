@@ -71,6 +71,11 @@ public class RuleTests : GameTest
         Tap("lockClose");
         Assert.False(Game.gimmicksDialogmode);
         Assert.Equal(33, Game.nowPlaceNo);
+
+        // With a check button a full row does not check itself: a fifth digit pushes out the oldest.
+        Host.Find("place33/bgDiff0").GetComponent<GimmicksDialog>().checkButton = new GameObject("check");
+        Tap("touch0", "key4", "key7", "key2", "key9", "key1");
+        Assert.Equal(new[] { "7", "2", "9", "1" }, Enumerable.Range(0, 4).Select(Slot));
     }
 
     // Room 48 asks for the count of solved rooms, and closing sends the player to one of four.
