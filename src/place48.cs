@@ -89,22 +89,8 @@ public class place48 : MonoBehaviour {
             if (placeflagno == 3) {
                 GameObject.Find ("gamesceneController").GetComponent<gamesceneController> ().ChangePlace (47);
             } else {
-                // Recount for the dialog, the same as the entry count: one point for each listed room
-                // whose flag equals the expected value, plus one if room 20's flag is above 0.
-                int successno = 0;
-                // placenos and tempsno are matched by index and must stay the same length.
-                int[] placenos = new int[]{ 31, 36,46,22,40,48 };
-                int[] tempsno = new int[]{ 2, 1, 1,2,1,1 };
-                for (int i = 0; i < tempsno.Length; i++) {
-                    if (placeFlag.Instance.placeFlagNo [placenos [i]] == tempsno [i]) {
-                        successno++;
-                    }
-                }
-                if (placeFlag.Instance.placeFlagNo [20] > 0) {
-                    successno++;
-                }
-                bgDiffs [1].GetComponent<GimmicksDialog> ().succesnos [0] = successno;
-                bgDiffs [1].GetComponent<GimmicksDialog> ().GimmicksDialogStart (gameObject, "DialogEnd");
+                // Recounts and reopens the dialog the same way as on entry.
+                DialogCreate();
             }
         } else if (selectedGameObject == touchObjects [0] && placeflagno == 2) {
             SoundController.Instance.PlaySE("haken");
