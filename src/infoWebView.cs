@@ -31,7 +31,7 @@ public class infoWebView : MonoBehaviour {
 
 			float mp = Screen.height / cameraSize;
 
-			float scaleCameraSize = cameraSize / (float)Screen.height;
+			float scaleCameraSize = cameraSize / Screen.height;
 			GuiScaler sc = new GuiScaler( Screen.width, Screen.height);
 
 			float adHeight = ( (Screen.width*scaleCameraSize - 640)/2 );
@@ -110,7 +110,7 @@ public class GuiScaler {
 		float width = portrait ? h : w; 
 		float height = portrait ? w : h;
 		float baseAspect = width / height;
-		float deviceAspect = (float)Screen.width / (float)Screen.height;
+		float deviceAspect = (float)Screen.width / Screen.height;
 		var aspectRatio = deviceAspect / baseAspect; 
 		Rect r = new Rect (0f, 0f, 1f, 1f);
 		if (1.0f > aspectRatio) {
@@ -118,7 +118,7 @@ public class GuiScaler {
 			r.width = 1;
 			r.y = (1.0f - aspectRatio) / 2;
 			r.height = aspectRatio;
-			_scale = (float)Screen.width / width;
+			_scale = Screen.width / width;
 		} else {
 			// aspectRatioが1を超える場合、左右の表示を入力させる場合
 			aspectRatio = 1.0f / aspectRatio;
@@ -126,7 +126,7 @@ public class GuiScaler {
 			r.width = aspectRatio;
 			r.y = 0;
 			r.height = 1;
-			_scale = (float)Screen.height / height;
+			_scale = Screen.height / height;
 		}
 		_offset.x = r.x * Screen.width;
 		_offset.y = r.y * Screen.height;

@@ -103,7 +103,7 @@ public class place32 : MonoBehaviour
   {
     for (int i = 0; i < touchObjects.Length; i++)
     {
-      if ((selectedGameObject == touchObjects[i] && UseMeth.GameObjectRectBool(touchObjects[i], _touchpos)))
+      if (selectedGameObject == touchObjects[i] && UseMeth.GameObjectRectBool(touchObjects[i], _touchpos))
       {
         TouchAction();
       }

@@ -97,7 +97,7 @@ public class place35 : MonoBehaviour
   {
     for (int i = 0; i < touchObjects.Length; i++)
     {
-      if ((selectedGameObject == touchObjects[i] && UseMeth.GameObjectRectBool(touchObjects[i], _touchpos)))
+      if (selectedGameObject == touchObjects[i] && UseMeth.GameObjectRectBool(touchObjects[i], _touchpos))
       {
         TouchAction();
       }
