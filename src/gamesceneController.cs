@@ -261,8 +261,7 @@ public class gamesceneController : MonoBehaviour
     public void BlackFade()
     {
 
-        GameObject obj = GameObject.Find("clearText");
-        SpriteFade.StartFade(obj, 1.0f, 0.0f, 0.7f);
+        SpriteFade.StartFade(GameObject.Find("clearText"), 1.0f, 0.0f, 0.7f);
 
         // Fades to black over 0.7 seconds, then TitleSceneMove loads the title scene.
         SpriteFade.StartFade(fadespriteEnd, 0.0f, 1.0f, 0.7f, this.gameObject, "TitleSceneMove", null);
@@ -276,7 +275,6 @@ public class gamesceneController : MonoBehaviour
     private void review()
     {
         string strboundle = "com.example.SchoolHorrorEscape";
-        string strmyapp = "YOUR_APP_STORE_ID";
 
         // Only Android shows the prompt; Yes opens the store page by package id.
         if (Application.platform == RuntimePlatform.Android)

@@ -49,10 +49,8 @@ public class itemController : MonoBehaviour
                 itemObj.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
                 itemObj.GetComponent<SpriteRenderer>().sprite = itemSprites[itemnos[i]];
 
-                Rect _rectw = itemObj.GetComponent<SpriteRenderer>().sprite.rect;
-
                 // Fits the longer side to 80 units, e.g. a 160 by 100 sprite scales by 0.5.
-                if (_rectw.width > itemObj.GetComponent<SpriteRenderer>().sprite.rect.height)
+                if (itemObj.GetComponent<SpriteRenderer>().sprite.rect.width > itemObj.GetComponent<SpriteRenderer>().sprite.rect.height)
                 {
                     itemObj.transform.localScale = new Vector3(80.0f / itemObj.GetComponent<SpriteRenderer>().sprite.rect.width, 80.0f / itemObj.GetComponent<SpriteRenderer>().sprite.rect.width, 1.0f);
                 }
@@ -84,10 +82,9 @@ public class itemController : MonoBehaviour
 
                     itemObj.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
                     itemObj.GetComponent<SpriteRenderer>().sprite = itemSprites[_itemno];
-                    Rect _rect = itemObj.GetComponent<SpriteRenderer>().sprite.rect;
 
 
-                    if (_rect.width > itemObj.GetComponent<SpriteRenderer>().sprite.rect.height)
+                    if (itemObj.GetComponent<SpriteRenderer>().sprite.rect.width > itemObj.GetComponent<SpriteRenderer>().sprite.rect.height)
                     {
                         itemObj.transform.localScale = new Vector3(80.0f / itemObj.GetComponent<SpriteRenderer>().sprite.rect.width, 80.0f / itemObj.GetComponent<SpriteRenderer>().sprite.rect.width, 1.0f);
                     }
@@ -194,9 +191,7 @@ public class itemController : MonoBehaviour
                 itemObj.GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
                 itemObj.GetComponent<SpriteRenderer>().sprite = itemSprites[itemnos[i]];
 
-                Rect _rectw = itemObj.GetComponent<SpriteRenderer>().sprite.rect;
-
-                if (_rectw.width > itemObj.GetComponent<SpriteRenderer>().sprite.rect.height)
+                if (itemObj.GetComponent<SpriteRenderer>().sprite.rect.width > itemObj.GetComponent<SpriteRenderer>().sprite.rect.height)
                 {
                     itemObj.transform.localScale = new Vector3(80.0f / itemObj.GetComponent<SpriteRenderer>().sprite.rect.width, 80.0f / itemObj.GetComponent<SpriteRenderer>().sprite.rect.width, 1.0f);
                 }

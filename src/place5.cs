@@ -23,10 +23,6 @@ public class place5 : MonoBehaviour {
 
 
 	//花びんが落ちてる
-	public place5 ()
-	{
-	}
-
 	public void Init(){
 
 		Objects.SetActive(false);

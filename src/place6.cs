@@ -21,10 +21,6 @@ public class place6 : MonoBehaviour {
 
 
 	//花びんペットボトル破片落ちてる
-	public place6 ()
-	{
-	}
-
 	public void Init(){
 
 		Objects.SetActive(false);

@@ -19,10 +19,6 @@ public class place7 : MonoBehaviour {
 
 
 
-	public place7 ()
-	{
-	}
-
 	public void Init(){
 
 		Objects.SetActive(false);

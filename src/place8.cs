@@ -20,10 +20,6 @@ public class place8 : MonoBehaviour {
 
 
 	//２の部屋からちり取り持ち
-	public place8 ()
-	{
-	}
-
 	public void Init(){
 
 		Objects.SetActive(false);

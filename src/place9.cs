@@ -20,10 +20,6 @@ public class place9 : MonoBehaviour {
 
 
 
-	public place9 ()
-	{
-	}
-
 	public void Init(){
 
 		Objects.SetActive(false);

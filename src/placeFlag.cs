@@ -35,8 +35,7 @@ public class placeFlag : MonoBehaviour
             // The default in memory doubles as the fallback when nothing is saved yet.
             placeFlags += placeFlagNo[i] + ",";
         }
-        string strBGFlag = PlayerPrefs.GetString("placeFlagtxt", placeFlags);
-        string[] tempStrs = strBGFlag.Split(new string[] { "," }, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] tempStrs = PlayerPrefs.GetString("placeFlagtxt", placeFlags).Split(new string[] { "," }, System.StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < placeFlagNo.Length; i++)
         {
             // Expects at least 200 numbers in the saved string; fewer makes indexing throw.
