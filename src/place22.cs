@@ -26,9 +26,8 @@ public class place22 : MonoBehaviour
         Objects.SetActive(true);
 		GameObject.Find ("gamesceneController").GetComponent<gamesceneController>().ArrowsActive(new bool[] { ArrowLeft != null, ArrowCenter != null, ArrowRight != null });
 		placeflagno = placeFlag.Instance.placeFlagNo[placeno];
-        // placeFlagNo[22] is read rather than placeflagno, so when placeno is 22 this matches the
-        // check in place21. The knocking plays at full volume here.
-        if (placeFlag.Instance.placeFlagNo[22] != 2)
+        // The same check as in place21 on this room's flag. The knocking plays at full volume here.
+        if (placeflagno != 2)
         {
             SEController.LoopSe("door-dondon1", 1);
         }

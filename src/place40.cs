@@ -30,9 +30,8 @@ public class place40 : MonoBehaviour
         GameObject.Find("gamesceneController").GetComponent<gamesceneController>().ArrowsActive(new bool[] { ArrowLeft != null, ArrowCenter != null, ArrowRight != null });
         placeflagno = placeFlag.Instance.placeFlagNo[placeno];
 
-        // Reads location 40's saved flag directly; the sound plays only while it is 0, which
-        // matches this place when placeno is 40.
-        if (placeFlag.Instance.placeFlagNo[40] == 0)
+        // The sound plays only while this location's flag is 0.
+        if (placeflagno == 0)
         {
             SoundController.Instance.PlaySE("water-throw-stone2");
         }
