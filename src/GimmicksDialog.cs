@@ -226,15 +226,15 @@ public class GimmicksDialog : MonoBehaviour {
 		touchOn=true;
 
 		// Counts matching positions; only an exact full match succeeds.
-		int h=0;
+		int matchcount=0;
 		for (int i = 0; i < inputnos.Length; i++) {
 			if(inputnos[i]==succesnos[i]){
-				h++;
+				matchcount++;
 			}
 		}
 
 		//全部正解していれば
-		if(h==inputnos.Length){
+		if(matchcount==inputnos.Length){
 			succesBool=true;
 
 			//フラグ初期化　エフェクト中のタッチ不能

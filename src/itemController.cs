@@ -69,14 +69,14 @@ public class itemController : MonoBehaviour
     {
         // Fills only the first empty frame; returns false and changes nothing when the bar is
         // full.
-        bool p = false;
+        bool got = false;
         for (int i = 0; i < itemnos.Length; i++)
         {
-            if (!p)
+            if (!got)
             {
                 if (itemnos[i] == -1)
                 {
-                    p = true;
+                    got = true;
                     itemnos[i] = _itemno;
                     GameObject itemObj = itemFrameGameObject[i].transform.FindChild("item").gameObject;
 
@@ -105,22 +105,22 @@ public class itemController : MonoBehaviour
                 }
             }
         }
-        return p;
+        return got;
     }
 
     //アイテムを使う
     public bool ItemUse(int _itemno)
     {
-        bool p = false;
+        bool used = false;
         // Removes only the first frame holding that id, then clears any selection and packs the
         // bar.
         for (int i = 0; i < itemnos.Length; i++)
         {
-            if (!p)
+            if (!used)
             {
                 if (itemnos[i] == _itemno)
                 {
-                    p = true;
+                    used = true;
                     itemnos[i] = -1;
                     itemFrameGameObject[i].transform.FindChild("item").GetComponent<SpriteRenderer>().color = new Color(1.0f, 1.0f, 1.0f, 0.0f);
                     selectItemno = -1;
@@ -135,7 +135,7 @@ public class itemController : MonoBehaviour
                 }
             }
         }
-        return p;
+        return used;
     }
 
     private void itemSave()
@@ -149,15 +149,15 @@ public class itemController : MonoBehaviour
 
     public bool FindItem(int _no)
     {
-        bool p = false;
+        bool found = false;
         for (int i = 0; i < itemnos.Length; i++)
         {
             if (itemnos[i] == _no)
             {
-                p = true;
+                found = true;
             }
         }
-        return p;
+        return found;
     }
 
     /// <summary>

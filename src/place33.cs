@@ -137,12 +137,12 @@ public class place33 : MonoBehaviour
   }
 
   /// <summary>
-  /// myBool true means the dialog was solved; false leaves the flag at 0 so the dialog can be
+  /// success means the dialog was solved; without it the flag stays at 0 so the dialog can be
   /// retried.
   /// </summary>
-  void DialogEnd(bool myBool)
+  void DialogEnd(bool success)
   {
-    if (myBool == true)
+    if (success)
     {
       placeflagno = 1;
       // The flag is saved before the sound so the unlock survives leaving right away.

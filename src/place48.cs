@@ -101,8 +101,8 @@ public class place48 : MonoBehaviour {
         }
     }
 
-    void DialogEnd(bool myBool){
-        if (myBool) {
+    void DialogEnd(bool success){
+        if (success) {
             // Flag 1 is saved before flag 2, and room 29's flag is set to 2; the room ends at flag
             // 2, ready for the pickup.
             placeflagno = 1;
@@ -128,9 +128,9 @@ public class place48 : MonoBehaviour {
     void DialogCreate(){
         int successno = 0;
         int[] placenos = new int[]{ 31, 36,46,22,40,48 };
-        int[] tempsno = new int[]{ 2, 1, 1,2,1,1 };
-        for (int i = 0; i < tempsno.Length; i++) {
-            if (placeFlag.Instance.placeFlagNo [placenos [i]] == tempsno [i]) {
+        int[] solvedFlagnos = new int[]{ 2, 1, 1,2,1,1 };
+        for (int i = 0; i < solvedFlagnos.Length; i++) {
+            if (placeFlag.Instance.placeFlagNo [placenos [i]] == solvedFlagnos [i]) {
                 successno++;
             }
         }

@@ -20,21 +20,21 @@ public class titleReturn : MonoBehaviour {
 
 
 	bool[] MemosBool() {
-		bool[] bok = new bool[fusighimemo.Length];
+		bool[] found = new bool[fusighimemo.Length];
 
-		for (int i=0; i<bok.Length; i++) {
+		for (int i=0; i<found.Length; i++) {
 			if (PlayerPrefs.GetString("memobool"+(i+1), "false") != "false") {
-				bok[i] = true;
+				found[i] = true;
 			}
 			
-			if (bok[i]) {
+			if (found[i]) {
 				fusighimemo[i].SetActive(true);
 			} else {
 				fusighimemo[i].SetActive(false);
 			}
 		}
 
-		return bok;
+		return found;
 	}
 	
 	public void TouchDown(Vector2 _touchpos) {
