@@ -12,8 +12,8 @@ public class infoDisplayController : MonoBehaviour {
 	
 	
 	public void CreateDisplayStart() {
-		Vector2 screenSizeInt = new Vector2(Screen.width, Screen.height);
-		float cameraSize = screenSizeInt.y / screenSizeInt.x * 640;
+		Vector2 screenSize = new Vector2(Screen.width, Screen.height);
+		float cameraSize = screenSize.y / screenSize.x * 640;
 		if (cameraSize < 960) {
 			cameraSize = 960f;
 		}
@@ -23,7 +23,7 @@ public class infoDisplayController : MonoBehaviour {
 		headerArea = new Rect(-640/2, Camera.main.transform.position.y+cameraSize/2-100, 640, 100);
 		
 		float showAdBannerHeight = 100f;
-		adArea = new Rect(-screenSizeInt.x / 2, Camera.main.transform.position.y - cameraSize/2, screenSizeInt.x, showAdBannerHeight);
+		adArea = new Rect(-screenSize.x / 2, Camera.main.transform.position.y - cameraSize/2, screenSize.x, showAdBannerHeight);
 		
 		
 		webArea = new Rect(-640 / 2, adArea.yMax,

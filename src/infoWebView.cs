@@ -23,27 +23,27 @@ public class infoWebView : MonoBehaviour {
 
 			webViewObject.LoadURL(url);
 
-			Vector2 screenSizeInt = new Vector2(Screen.width, Screen.height);
-			float cameraSize = screenSizeInt.y / screenSizeInt.x * 640;
+			Vector2 screenSize = new Vector2(Screen.width, Screen.height);
+			float cameraSize = screenSize.y / screenSize.x * 640;
 			if (cameraSize < 960) {
 				cameraSize = 960f;
 			}
 
-			float mp = Screen.height / cameraSize;
+			float pixelsPerUnit = Screen.height / cameraSize;
 
 			float scaleCameraSize = cameraSize / Screen.height;
-			GuiScaler sc = new GuiScaler( Screen.width, Screen.height);
+			GuiScaler scaler = new GuiScaler( Screen.width, Screen.height);
 
-			float adHeight = ( (Screen.width*scaleCameraSize - 640)/2 );
-			Rect rm = sc.GetRect((Screen.width*scaleCameraSize / 2 - 160 + 10) * mp, 
-			                     (Screen.height*scaleCameraSize / 2 + 322 + 26 - 90) * mp, 
-			                     adHeight * mp, 100f * mp);
+			float sideWidth = ( (Screen.width*scaleCameraSize - 640)/2 );
+			Rect marginRect = scaler.GetRect((Screen.width*scaleCameraSize / 2 - 160 + 10) * pixelsPerUnit, 
+			                     (Screen.height*scaleCameraSize / 2 + 322 + 26 - 90) * pixelsPerUnit, 
+			                     sideWidth * pixelsPerUnit, 100f * pixelsPerUnit);
 
 			
-			webViewObject.SetMargins((int)System.Math.Floor(rm.width), 
-			                         (int)System.Math.Floor(rm.height), 
-			                         (int)System.Math.Floor(rm.width), 
-			                         (int)System.Math.Floor(rm.height));
+			webViewObject.SetMargins((int)System.Math.Floor(marginRect.width), 
+			                         (int)System.Math.Floor(marginRect.height), 
+			                         (int)System.Math.Floor(marginRect.width), 
+			                         (int)System.Math.Floor(marginRect.height));
 
 
 			switch (Application.platform) {
