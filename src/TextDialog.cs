@@ -26,31 +26,31 @@ public class TextDialog : MonoBehaviour
         textSprites = new Sprite[100];
         //リソースから画像の設定
         string lang = Application.systemLanguage.ToString();
-        string filename = string.Empty;
+        string folder = string.Empty;
         // Any system language other than Japanese or Chinese falls back to the English folder and
         // the "_en" suffix.
         if (lang == "Japanese")
         {
-            filename = "TextDialog/" + lang + "/";
+            folder = "TextDialog/" + lang + "/";
             for (int i = 0; i < textSprites.Length; i++)
             {
-                textSprites[i] = UseMeth.SpriteLoader(filename + "text" + i + "_ja", "text" + i + "_ja");
+                textSprites[i] = UseMeth.SpriteLoader(folder + "text" + i + "_ja", "text" + i + "_ja");
             }
         }
         else if (lang.StartsWith("Chinese"))
         {
-            filename = "TextDialog/" + lang + "/";
+            folder = "TextDialog/" + lang + "/";
             for (int i = 0; i < textSprites.Length; i++)
             {
-                textSprites[i] = UseMeth.SpriteLoader(filename + "text" + i + "_ch", "text" + i + "_ch");
+                textSprites[i] = UseMeth.SpriteLoader(folder + "text" + i + "_ch", "text" + i + "_ch");
             }
         }
         else
         {
-            filename = "TextDialog/English/";
+            folder = "TextDialog/English/";
             for (int i = 0; i < textSprites.Length; i++)
             {
-                textSprites[i] = UseMeth.SpriteLoader(filename + "text" + i + "_en", "text" + i + "_en");
+                textSprites[i] = UseMeth.SpriteLoader(folder + "text" + i + "_en", "text" + i + "_en");
             }
         }
         // Starts collapsed so nothing covers the scene until TextStart is called.

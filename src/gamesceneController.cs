@@ -274,7 +274,7 @@ public class gamesceneController : MonoBehaviour
 
     private void review()
     {
-        string strboundle = "com.example.SchoolHorrorEscape";
+        string bundleId = "com.example.SchoolHorrorEscape";
 
         // Only Android shows the prompt; Yes opens the store page by package id.
         if (Application.platform == RuntimePlatform.Android)
@@ -284,7 +284,7 @@ public class gamesceneController : MonoBehaviour
             {
                 if (result)
                 {
-                    string url = "market://details?id=" + strboundle;
+                    string url = "market://details?id=" + bundleId;
                     Application.OpenURL(url);
                 }
             });

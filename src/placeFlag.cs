@@ -35,11 +35,11 @@ public class placeFlag : MonoBehaviour
             // The default in memory doubles as the fallback when nothing is saved yet.
             placeFlags += placeFlagNo[i] + ",";
         }
-        string[] tempStrs = PlayerPrefs.GetString("placeFlagtxt", placeFlags).Split(new string[] { "," }, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] savedFlags = PlayerPrefs.GetString("placeFlagtxt", placeFlags).Split(new string[] { "," }, System.StringSplitOptions.RemoveEmptyEntries);
         for (int i = 0; i < placeFlagNo.Length; i++)
         {
             // Expects at least 200 numbers in the saved string; fewer makes indexing throw.
-            placeFlagNo[i] = int.Parse(tempStrs[i]);
+            placeFlagNo[i] = int.Parse(savedFlags[i]);
         }
     }
 
