@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Called by name, likely as an animation event at the end of a clip; renaming ClearAnimEnd breaks
+/// Called by name as the animation event at the end of the clear clip; renaming ClearAnimEnd breaks
 /// that link without a compile error.
 /// </summary>
 public class ClearAnim : MonoBehaviour {

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules and branches that the jobs rest on.
+// The rules and branches that play rests on.
 public class RuleTests : GameTest
 {
     static string Slot(int i)

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of the plan, played as a player would through the example's scene.
-public class JobTests : GameTest
+// What the game does, played as a player would through the example's scene.
+public class PlayTests : GameTest
 {
     [Fact]
     public void StartFadesIntoRoomZeroAndANewRunResumesTheSavedProgress()
