@@ -267,8 +267,7 @@ public class itemController : MonoBehaviour
                     // Both removals run before ItemGet so the result can take a freed frame.
                     ItemUse(dialogitemno);
                     ItemUse(useItemno[dialogitemno]);
-                    dialogitemno = changeItemno[dialogitemno];
-                    ItemGet(dialogitemno);
+                    ItemGet(changeItemno[dialogitemno]);
                     selectItemno = -1;
                     selectFrameno = -1;
                     this.itemDialog.GetComponent<itemDialog>().CreateItemDialog(itemSprites[dialogitemno]);
